@@ -113,6 +113,7 @@ public class MainMenuPopUp : MonoBehaviour
     /// </summary>
     public void RemoveAds(Action positiveCall)
     {
+        SetPopUpDetails("去广告", "去广告", "确定", "取消", "你想去除全部广告吗？", positiveCall, null);
     }
 
     /// <summary>
@@ -128,6 +129,7 @@ public class MainMenuPopUp : MonoBehaviour
     /// </summary>
     public void PrivcyPolicy(Action positiveCall)
     {
+        SetPopUpDetails("私有策略", "私有策略", "确定", "取消", "你想查看私有策略吗？", positiveCall, null);
     }
 
     /// <summary>
@@ -135,6 +137,7 @@ public class MainMenuPopUp : MonoBehaviour
     /// </summary>
     public void PrivcyPolicy()
     {
+        PrivcyPolicy(null);
     }
 
     /// <summary>
@@ -142,6 +145,7 @@ public class MainMenuPopUp : MonoBehaviour
     /// </summary>
     public void MoreGames(Action positiveCall)
     {
+        SetPopUpDetails("更多游戏", "更多游戏", "确定", "取消", "你想看看更多游戏吗？", positiveCall, null);
     }
 
     /// <summary>
@@ -149,6 +153,7 @@ public class MainMenuPopUp : MonoBehaviour
     /// </summary>
     public void MoreGames()
     {
+        MoreGames(null);
     }
 
     /// <summary>
@@ -156,6 +161,7 @@ public class MainMenuPopUp : MonoBehaviour
     /// </summary>
     public void Rateus(Action positiveCall)
     {
+        SetPopUpDetails("评价我们", "评价我们", "确定", "取消", "你想评价我们吗？", positiveCall, null);
     }
 
     /// <summary>
@@ -163,6 +169,7 @@ public class MainMenuPopUp : MonoBehaviour
     /// </summary>
     public void Rateus()
     {
+        Rateus(null);
     }
 
     /// <summary>

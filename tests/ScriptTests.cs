@@ -65,6 +65,18 @@ public class ScriptTests
     }
 
     [Fact]
+    public void RemoveAdsAndRateusShowTheirDialogs()
+    {
+        var ran = 0;
+        scene.popUp.RemoveAds(() => ran++);
+        Assert.Equal("tilt 0\n去广告: 去广告 / 你想去除全部广告吗？ / 确定 / 取消", scene.Frame(""));
+        scene.Frame("ok");
+        Assert.Equal(1, ran);
+        Assert.Equal("tilt 0\n评价我们: 评价我们 / 你想评价我们吗？ / 确定 / 取消", scene.Frame("Rateus"));
+        Assert.Equal("tilt 0", scene.Frame("ok"));
+    }
+
+    [Fact]
     public void AdCallsReachTheActivityOnlyWithoutPingce()
     {
         var quits = 0;
