@@ -44,8 +44,7 @@ public class MainMenuPopUp : MonoBehaviour
             instance = this;
 
         positiveButton.onClick.AddListener(()=>PositiveButtonCallBack());
-        // This close listener is never removed, so cancel always hides the dialog, along with any
-        // negative action added later.
+        // ResetPopup clears both close listeners.
         negativeButton.onClick.AddListener(() => NegativeButtonCallBack());
     }
 
@@ -54,8 +53,7 @@ public class MainMenuPopUp : MonoBehaviour
     /// </summary>
     public void SetPopUpDetails(string popUpName, string heading,string positiveButtonText,string negativeButtonText, string instruction,  Action positiveCall, Action negativeCall)
     {
-        // Runs before new listeners are added so an earlier prompt's positive action does not also
-        // fire.
+        // Runs before new listeners are added so an earlier prompt's actions do not also fire.
         ResetPopup();//重置按钮的时间
         this.gameObject.name = popUpName;
         headingText.text = heading;
@@ -96,10 +94,10 @@ public class MainMenuPopUp : MonoBehaviour
     public void ResetPopup()
     {
         
-        // Only the positive button is cleared, so the close listener from Start is gone after the
-        // first call, and a custom positive action leaves the dialog open unless that action hides
-        // it.
+        // The close listeners from Start are gone after the first call, so a custom action leaves
+        // the dialog open unless that action hides it.
         positiveButton.onClick.RemoveAllListeners();
+        negativeButton.onClick.RemoveAllListeners();
 
     }
 
