@@ -12,36 +12,36 @@ public class MainGun : MonoBehaviour
         }
     virtual public void Update()
         {
-        Vector3 a = gameObject.transform.localEulerAngles;
+        Vector3 angles = gameObject.transform.localEulerAngles;
         if (Input.GetKey(KeyCode.UpArrow))
             {
-            a.x -= turnSpeed * Time.deltaTime;
+            angles.x -= turnSpeed * Time.deltaTime;
             }
         if (Input.GetKey(KeyCode.DownArrow))
             {
-            a.x += turnSpeed * Time.deltaTime;
+            angles.x += turnSpeed * Time.deltaTime;
             }
         // localEulerAngles reads 0 to 360, so values above 180 become negative (355 to -5) and the
         // clamp can compare signed tilt.
-        if (a.x > 180)
+        if (angles.x > 180)
             {
-            a.x -= 360;
+            angles.x -= 360;
             }
         // Keeps tilt between angle and 10 degrees.
-        if (a.x > 10)
+        if (angles.x > 10)
             {
-            a.x = 10;
+            angles.x = 10;
             }
-        else if (a.x < angle)
+        else if (angles.x < angle)
             {
-            a.x = angle;
+            angles.x = angle;
             }
 
-        if (a.x < 0)
+        if (angles.x < 0)
             {
-            a.x += 360;
+            angles.x += 360;
             }
-        gameObject.transform.localEulerAngles = a;
+        gameObject.transform.localEulerAngles = angles;
         }
     virtual public void Main()
         {
